@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the engine afresh with its own saved-progress file and no page address.
+/// </summary>
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Host.Reset();
+		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Path.GetTempFileName());
+		Environment.SetEnvironmentVariable("ABSOLUTE_URL", null);
+	}
+
+	// Builds the start's scene and runs its first frame.
+	protected static void Start()
+	{
+		Scene.Build();
+	}
+
+	// Runs a command as the start does and returns what it printed.
+	protected static string Run(params string[] lines)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			foreach (string line in lines)
+			{
+				Commands.Run(line);
+			}
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
+	}
+
+	protected static T Find<T>(string name) where T : Component
+	{
+		return Host.Objects.Find(o => o.name == name).GetComponent<T>();
+	}
+
+	protected static GameObject Object(string name)
+	{
+		return Host.Objects.Find(o => o.name == name);
+	}
+}
