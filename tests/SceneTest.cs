@@ -23,6 +23,13 @@ public abstract class SceneTest
 		Scene.Build();
 	}
 
+	// A later start of the game on the same saved progress.
+	protected static void Restart()
+	{
+		Host.Reset();
+		Scene.Build();
+	}
+
 	// Runs a command as the start does and returns what it printed.
 	protected static string Run(params string[] lines)
 	{
