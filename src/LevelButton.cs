@@ -39,7 +39,11 @@ public class LevelButton : MonoBehaviour {
 		}
 
 		// Assumes at least as many star sprites as the stored rating. The list comes from child
-		// order, not name order.
+		// order, not name order. The stars are found while active, so all are cleared first.
+		for (int i = 0; i < levelRateSprites.Count; i ++) {
+			levelRateSprites[i].SetActive(false);
+		}
+
 		for (int i = 0; i < myLevelRating; i ++) {
 			levelRateSprites[i].SetActive(true);
 		}
