@@ -66,14 +66,14 @@ public class VolumeTween : MonoBehaviour
 	/// <param name="time">Time.</param>
 	public void FadeAudioToVolume (float targetVolume, float time = TRANSITION_SPEED)
 	{
+		// Stopped before Play, as the other fades do, so the clip just started keeps playing.
+		StopIfRunning ();
 
 		// Source is enabled before Play since a disabled AudioSource will not play.
 		_audioSource.enabled = true;
 
 		_audioSource.Play ();
 		
-		// Stopping after Play halts the clip just started whenever an earlier tween exists.
-		StopIfRunning ();
 		_tv = UITweener.Begin<TweenVolume> (gameObject, time);
 		_tv.from = Volume;
 		_tv.to = targetVolume;
