@@ -80,6 +80,16 @@ public static class Commands
 			Console.WriteLine(method + " is refused: only a purchase calls it");
 			return;
 		}
+		if (method == "OnCollisionEnter" && args.Length == 1)
+		{
+			// Collisions come from physics, and only to enabled colliders.
+			GameObject other = GameObject.Find(args[0]);
+			if (other == null || !Host.Collide(go, other))
+			{
+				Console.WriteLine("No collision between " + objectName + " and " + args[0]);
+			}
+			return;
+		}
 		bool found = false;
 		foreach (MonoBehaviour script in go.Components.OfType<MonoBehaviour>().ToList())
 		{
@@ -160,10 +170,10 @@ public static class Commands
 
 	static object Convert(string word, Type type)
 	{
-		if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type) || type == typeof(Collision))
+		if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 		{
 			GameObject go = GameObject.Find(word);
-			object value = go == null ? null : type == typeof(GameObject) ? go : type == typeof(Collision) ? new Collision(go) : go.GetComponent(type);
+			object value = go == null ? null : type == typeof(GameObject) ? go : go.GetComponent(type);
 			if (value == null)
 			{
 				throw new FormatException("no active object " + word + " with a " + type.Name);

@@ -40,6 +40,20 @@ namespace UnityEngine
 			nextKeys.Add(key);
 		}
 
+		// What physics does when two objects meet: both get OnCollisionEnter, if both colliders are
+		// enabled.
+		public static bool Collide(GameObject a, GameObject b)
+		{
+			Collider first = a.GetComponent<Collider>(), second = b.GetComponent<Collider>();
+			if (first == null || second == null || !first.enabled || !second.enabled)
+			{
+				return false;
+			}
+			a.SendMessage("OnCollisionEnter", new Collision(b));
+			b.SendMessage("OnCollisionEnter", new Collision(a));
+			return true;
+		}
+
 		public static void Run(float seconds)
 		{
 			for (int i = 0; i < Math.Round(seconds / Step); i++)
