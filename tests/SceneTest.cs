@@ -30,18 +30,20 @@ public abstract class SceneTest
 		Scene.Build();
 	}
 
-	// Runs a command as the start does and returns what it printed.
+	// Runs commands as the start does and returns what they printed.
 	protected static string Run(params string[] lines)
+	{
+		return Output(() => Array.ForEach(lines, Commands.Run));
+	}
+
+	protected static string Output(Action action)
 	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		try
 		{
-			foreach (string line in lines)
-			{
-				Commands.Run(line);
-			}
+			action();
 		}
 		finally
 		{
