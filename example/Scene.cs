@@ -82,7 +82,8 @@ public static class Scene
 		characterSelect.islandSign = Make("IslandSign", characterSelect.gameObject, typeof(UISprite));
 		characterSelect.lockedLabel = Hidden(Label("CharacterLocked", characterSelect.gameObject, "Locked").gameObject);
 
-		Panel<C_HUDShowLevel>(ui).childGameLevelDigits = Label("LevelDigits", Panel<C_HUDShowLevel>(ui).gameObject, "1");
+		C_HUDShowLevel showLevel = Panel<C_HUDShowLevel>(ui);
+		showLevel.childGameLevelDigits = Label("LevelDigits", showLevel.gameObject, "1");
 		C_HUDShowBestStreak streak = Panel<C_HUDShowBestStreak>(ui);
 		streak.gameStreakDigit = Label("BestStreakDigit", streak.gameObject, "0");
 		streak.gameObject.AddComponent<Animation>().clip = new AnimationClip("Pulse", 0.5f);
@@ -92,18 +93,21 @@ public static class Scene
 		tutorial.lineSprite = Make("Line", tutorial.gameObject, typeof(UISprite));
 		tutorial.handTween = Add<TweenPosition>("Hand", tutorial.gameObject, typeof(UISprite));
 		tutorial.handTween.to = new Vector3(0, -100, 0);
-		Panel<C_HUDVolumeOnOff>(ui).offSprite = Make("VolumeOff", Panel<C_HUDVolumeOnOff>(ui).gameObject, typeof(UISprite));
+		C_HUDVolumeOnOff volume = Panel<C_HUDVolumeOnOff>(ui);
+		volume.offSprite = Make("VolumeOff", volume.gameObject, typeof(UISprite));
 
+		GameObject countDown = Panel<C_HUDCountDown>(ui).gameObject;
 		for (int i = 1; i <= 3; i++)
 		{
-			UILabel number = Label("Number" + i, Panel<C_HUDCountDown>(ui).gameObject, i.ToString());
+			UILabel number = Label("Number" + i, countDown, i.ToString());
 			number.gameObject.AddComponent<TweenAlpha>().from = 0;
 			number.gameObject.AddComponent<TweenScale>().from = new Vector3(2, 2, 2);
 		}
 
+		GameObject levels = Panel<C_HUDLevels>(ui).gameObject;
 		for (int tab = 0; tab < 2; tab++)
 		{
-			GameObject page = Make("Tab" + tab, Panel<C_HUDLevels>(ui).gameObject, typeof(TabContents), typeof(UIToggle));
+			GameObject page = Make("Tab" + tab, levels, typeof(TabContents), typeof(UIToggle));
 			page.GetComponent<UIToggle>().enabled = false;
 			for (int level = tab * 4; level < tab * 4 + 4; level++)
 			{
