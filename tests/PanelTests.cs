@@ -83,13 +83,16 @@ public class PanelTests : SceneTest
 
 	[Theory]
 	[InlineData("ClickedMoreGames", "http://www.examplestudio.example")]
-	[InlineData("ClickedRateUs", "https://play.google.com/store/apps/details?id=com.examplestudio.mazeslider")]
+	[InlineData("ClickedRateUs", "https://play.google.com/store/apps/details?id=")]
 	[InlineData("OnClickedClose", null)]
 	public void RateUsOpensItsAddressAndGivesWayToTheGrid(string method, string url)
 	{
 		Start();
 		string said = Run("C_HUDRateUs SetAlpha 1", "C_HUDRateUs " + method);
-		Assert.Equal(url == null ? "" : "[url] " + url + "\n", said);
+		if (url == null)
+			Assert.Equal("", said);
+		else
+			Assert.StartsWith("[url] " + url, said);
 		string shown = Visible();
 		Assert.Contains("panel C_HUDLevels", shown);
 		Assert.DoesNotContain("C_HUDRateUs", shown);

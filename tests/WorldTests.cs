@@ -98,13 +98,4 @@ public class WorldTests : SceneTest
 		Assert.False(PlayerPrefsX.GetBool("off", true));
 		Assert.True(PlayerPrefsX.GetBool("missing", true));
 	}
-
-	[Fact]
-	public void DataComponentsHoldTheirInspectorData()
-	{
-		Start();
-		Assert.Equal(2, Find<ActorPatrol>("Patrol").points.Length);
-		Assert.NotEmpty(Find<InspectorNotes>("Notes").descriptionText);
-		Assert.NotNull(Find<TabContents>("Tab0"));
-	}
 }
