@@ -54,7 +54,7 @@ public abstract class SceneTest
 
 	protected static T Find<T>(string name) where T : Component
 	{
-		return Host.Objects.Find(o => o.name == name).GetComponent<T>();
+		return Object(name).GetComponent<T>();
 	}
 
 	protected static GameObject Object(string name)
