@@ -113,7 +113,7 @@ public class CharacterSelectMoveTo : MonoBehaviour
 			// Slerp by deltaTime*rotSpeed eases the heading each frame for 0.7 s instead of
 			// snapping.
 			targetLookAtPoint = CharacterSelect.Instance.targets[tempID + 1].position - transform.position;
-			targetLookAtPoint = new Vector3(targetLookAtPoint.x, transform.position.y, targetLookAtPoint.z);
+			targetLookAtPoint = new Vector3(targetLookAtPoint.x, 0, targetLookAtPoint.z);
 			targetLookAtPoint.Normalize ();
 			targetLookAtPoint = Vector3.Slerp(transform.forward, targetLookAtPoint, Time.deltaTime * CharacterSelect.Instance.rotSpeed);
 			targetLookAtPoint += transform.position;
@@ -158,7 +158,7 @@ public class CharacterSelectMoveTo : MonoBehaviour
 		while(Time.time < turnTime)
 		{
 			targetLookAtPoint = CharacterSelect.Instance.lookSpots[tempID + 1].position - transform.position;
-			targetLookAtPoint = new Vector3(targetLookAtPoint.x, transform.position.y, targetLookAtPoint.z);
+			targetLookAtPoint = new Vector3(targetLookAtPoint.x, 0, targetLookAtPoint.z);
 			targetLookAtPoint.Normalize ();
 			targetLookAtPoint = Vector3.Slerp(transform.forward, targetLookAtPoint, Time.deltaTime * CharacterSelect.Instance.rotSpeed);
 			targetLookAtPoint += transform.position;

@@ -31,7 +31,7 @@ public class PreLoader : MonoBehaviour
 
     public void Update()
     {
-        if (CurrentBuildDevice == DeviceType.Web)
+        if (CurrentBuildDevice == DeviceType.Web && percentage < 100)
             DownloadGame();
     }
 

@@ -137,7 +137,8 @@ public class VolumeTween : MonoBehaviour
 	public void FadeAudioOutIn ()
 	{
 		SetVolume (0f);
-		FadeAudioIn ();
+		// FadeAudioIn would keep a silent source silent, so this fades in from zero.
+		FadeAudioInWithTime (TRANSITION_SPEED);
 	}
 			
 	public void EnableAudio ()

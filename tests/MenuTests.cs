@@ -71,8 +71,12 @@ public class MenuTests : SceneTest
 	public void CarouselChoosesOwnedFrontCharacterOnly()
 	{
 		Start();
-		Run("C_HUDStart DisplayCharacterSelect", "wait 0.1", "Critters InitCharacterMoveNext", "wait 1", "Critters InitCharacterMoveNext");
+		Find<Transform>("Critters").position = new Vector3(0, 2, 0);
+		Run("C_HUDStart DisplayCharacterSelect", "wait 0.1", "Critters InitCharacterMoveNext", "wait 1");
+		Assert.Equal(0, Find<Transform>("Critter0").forward.y, 3);
+		Run("Critters InitCharacterMoveNext");
 		string talk = Run("wait 3");
+		Assert.Equal(0, Find<Transform>("Critter3").forward.y, 3);
 		Assert.True(Find<Transform>("Critter3").position == Find<Transform>("Slot0").position);
 		Assert.True(Find<Transform>("Critter0").position == Find<Transform>("Slot1").position);
 		Assert.Equal(3, GM.CharacterID);

@@ -40,6 +40,9 @@ public class SoundTests : SceneTest
 		Run("Audio FadeInAllAudios", "wait 0.2");
 		Assert.Equal(1, goal.volume);
 		Assert.Equal(0, Source("A_CLIPDeath").volume);
+
+		Run("A_CLIPGoal FadeAudioOutIn", "wait 0.2");
+		Assert.True(goal.isPlaying && goal.enabled && goal.volume == 1);
 	}
 
 	[Fact]
