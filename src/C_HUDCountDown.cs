@@ -100,14 +100,12 @@ public class C_HUDCountDown : MonoBehaviour
 	/// </summary>
 	TweenAlpha GetTweenAlpha(int index)
 	{
-		TweenAlpha tempTA = numbers[index].GetComponent<TweenAlpha>();
-		return tempTA;
+		return numbers[index].GetComponent<TweenAlpha>();
 	}
 	
 	TweenScale GetTweenScale(int index)
 	{
-		TweenScale tempTA = numbers[index].GetComponent<TweenScale>();
-		return tempTA;
+		return numbers[index].GetComponent<TweenScale>();
 	}
 	#endregion
 }

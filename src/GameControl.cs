@@ -9,7 +9,7 @@ public class GameControl : MonoBehaviour {
 
 
 	void Start() {
-		hControllerScriptCS = (ControllerScriptCS)GameObject.Find ("Player").GetComponent(typeof(ControllerScriptCS));
+		hControllerScriptCS = GameObject.Find ("Player").GetComponent<ControllerScriptCS>();
 	}
 		
 	

@@ -66,8 +66,7 @@ public class GameManager : MonoBehaviour
 		{
 			if(Application.absoluteURL.Contains("www.playsite.example"))
 			{
-				int coinamount = 0;
-				coinamount = this.GetCurrencyAmount() ;
+				int coinamount = this.GetCurrencyAmount();
 				coinamount += 2500;
 				SaveCurrencyAmount(coinamount);
 				PlayerPrefsX.SetBool("freecoins", true);

@@ -55,8 +55,7 @@ public class LevelButton : MonoBehaviour {
 	public int GetButtonLevel() {
 		string[] str = gameObject.name.Split('-');
 		// Throws if the name has no '-' or the text after it is not a number.
-		int number = int.Parse(str[1]);
-		return number;
+		return int.Parse(str[1]);
 	}
 
 	public void OnClickedLevelButton() {

@@ -14,7 +14,7 @@ public class PlayerPrefsX
 	/// </summary>
 	public static bool GetBool(string name)
 	{
-		return  (PlayerPrefs.GetInt(name) == 1) ? true : false;
+		return PlayerPrefs.GetInt(name) == 1;
 	}	
 	
 	/// <summary>

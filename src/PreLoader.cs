@@ -63,7 +63,6 @@ public class PreLoader : MonoBehaviour
 		
         while (true)
         { 
-			sliderDuration = 0;
 			// Re-rolled every frame from 62 to 123, since the int upper bound is exclusive. t =
 			// elapsed / duration, e.g. 31 s over 62 gives 0.5.
 			sliderDuration = Random.Range(62,124);

@@ -144,7 +144,6 @@ public class VolumeTween : MonoBehaviour
 	public void EnableAudio ()
 	{
 		Volume = initialVolume;
-		_audioSource.volume = Volume;
 	}
 
 	public void DisableAudio ()
