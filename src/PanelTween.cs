@@ -36,7 +36,7 @@ public class PanelTween : MonoBehaviour {
 		CheckEnablePanel();
 	}
 	
-	public void FadeContainerToAlpha(float targetAlpha, float time=0.1f) {
+	public void FadeContainerToAlpha(float targetAlpha, float time=TRANSITION_SPEED) {
 		// Enabled before the fade so the tween is visible from its first frame.
 		_container.enabled = true;
 		StopIfRunning();	
@@ -50,7 +50,7 @@ public class PanelTween : MonoBehaviour {
 		EventDelegate.Set(_ta.onFinished, CheckEnablePanel);
 	}
 	
-	public void FadeContainerIn(float time=0.1f) {
+	public void FadeContainerIn(float time=TRANSITION_SPEED) {
 		StopIfRunning();
 		_container.enabled = true;		
 		_ta = UITweener.Begin<TweenAlpha>(gameObject, time);
@@ -60,7 +60,7 @@ public class PanelTween : MonoBehaviour {
 		EventDelegate.Set(_ta.onFinished, CheckEnablePanel);
 	}
 	
-	public void FadeContainerOut(float time=0.1f) {
+	public void FadeContainerOut(float time=TRANSITION_SPEED) {
 		StopIfRunning();
 		_container.enabled = true;
 		_ta = UITweener.Begin<TweenAlpha>(gameObject, time);
