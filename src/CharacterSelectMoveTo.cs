@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// One character on the rotating stand. tempID tracks which stand slot it occupies; slot tempID+1
+/// One character on the rotating stand. slotID tracks which stand slot it occupies; slot slotID+1
 /// is its next target.
 /// </summary>
 public class CharacterSelectMoveTo : MonoBehaviour
@@ -27,7 +27,7 @@ public class CharacterSelectMoveTo : MonoBehaviour
 	private float moveTime;
 	private float successTime;
 
-	private int tempID;
+	private int slotID;
 
 	private Vector3 targetLookAtPoint = Vector3.zero;
 	#endregion
@@ -36,7 +36,7 @@ public class CharacterSelectMoveTo : MonoBehaviour
 	private void Start()
 	{
 		// talk and success run on layer 2 so they override idle and walk on layer 1.
-		tempID = myID;
+		slotID = myID;
 		animation[talkAnim.name].speed = talkAnimSpeed;
 		animation[successAnim.name].layer = 2;
 		animation[idleAnim.name].layer = 1;
@@ -53,10 +53,10 @@ public class CharacterSelectMoveTo : MonoBehaviour
 
 		yield return StartCoroutine (TurnBackTo ());
 
-		// The stepping turns and moves wrap tempID through -1 and 0, so after the increment 0
+		// The stepping turns and moves wrap slotID through -1 and 0, so after the increment 0
 		// means this character now stands on the front slot.
-		tempID++;
-		if(tempID == 0)
+		slotID++;
+		if(slotID == 0)
 		{
 			// Owned or fully unlocked characters become the current choice; others show the lock.
 			if(GameManager.I.GetCharacterOwned(myID) || GameManager.I.GetGameUnlocked())
@@ -96,14 +96,14 @@ public class CharacterSelectMoveTo : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Wraps at slot 4: tempID -1 makes the target index 0, so the last slot turns toward the
+	/// Wraps at slot 4: slotID -1 makes the target index 0, so the last slot turns toward the
 	/// first.
 	/// </summary>
 	public IEnumerator TurnTo()
 	{
-		if(tempID + 1 == 4)
+		if(slotID + 1 == 4)
 		{
-			tempID = -1;
+			slotID = -1;
 		}
 
 		turnTime = Time.time + .7f;
@@ -112,7 +112,7 @@ public class CharacterSelectMoveTo : MonoBehaviour
 		{
 			// Slerp by deltaTime*rotSpeed eases the heading each frame for 0.7 s instead of
 			// snapping.
-			targetLookAtPoint = CharacterSelect.Instance.targets[tempID + 1].position - transform.position;
+			targetLookAtPoint = CharacterSelect.Instance.targets[slotID + 1].position - transform.position;
 			targetLookAtPoint = new Vector3(targetLookAtPoint.x, 0, targetLookAtPoint.z);
 			targetLookAtPoint.Normalize ();
 			targetLookAtPoint = Vector3.Slerp(transform.forward, targetLookAtPoint, Time.deltaTime * CharacterSelect.Instance.rotSpeed);
@@ -124,13 +124,13 @@ public class CharacterSelectMoveTo : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Here wrap sets tempID to 0, so target index is 1; this differs from TurnTo's -1 wrap.
+	/// Here wrap sets slotID to 0, so target index is 1; this differs from TurnTo's -1 wrap.
 	/// </summary>
 	public IEnumerator MoveTo()
 	{
-		if(tempID + 1 == 4)
+		if(slotID + 1 == 4)
 		{
-			tempID = 0;
+			slotID = 0;
 		}
 
 		// Moves for a fixed 2 s; if the distance needs longer at moveSpeed the character stops
@@ -139,7 +139,7 @@ public class CharacterSelectMoveTo : MonoBehaviour
 		while(Time.time < moveTime)
 		{
 			float step = CharacterSelect.Instance.moveSpeed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards(transform.position, CharacterSelect.Instance.targets[tempID + 1].position, step);
+			transform.position = Vector3.MoveTowards(transform.position, CharacterSelect.Instance.targets[slotID + 1].position, step);
 			yield return new WaitForEndOfFrame ();
 		}
 	}
@@ -149,15 +149,15 @@ public class CharacterSelectMoveTo : MonoBehaviour
 	/// </summary>
 	public IEnumerator TurnBackTo()
 	{
-		if(tempID + 1 == 4)
+		if(slotID + 1 == 4)
 		{
-			tempID = -1;
+			slotID = -1;
 		}
 
 		turnTime = Time.time + .7f;
 		while(Time.time < turnTime)
 		{
-			targetLookAtPoint = CharacterSelect.Instance.lookSpots[tempID + 1].position - transform.position;
+			targetLookAtPoint = CharacterSelect.Instance.lookSpots[slotID + 1].position - transform.position;
 			targetLookAtPoint = new Vector3(targetLookAtPoint.x, 0, targetLookAtPoint.z);
 			targetLookAtPoint.Normalize ();
 			targetLookAtPoint = Vector3.Slerp(transform.forward, targetLookAtPoint, Time.deltaTime * CharacterSelect.Instance.rotSpeed);

@@ -59,8 +59,8 @@ public class LevelButton : MonoBehaviour {
 	}
 
 	public void OnClickedLevelButton() {
-		int teamLevelNumber = GetButtonLevel();
-		GameManager.I.LoadByLevelNumber(teamLevelNumber, gameObject);	
+		int levelNumber = GetButtonLevel();
+		GameManager.I.LoadByLevelNumber(levelNumber, gameObject);	
 	}
 
 }
